@@ -13,7 +13,7 @@ namespace UnityEngine
     public class Texture : Object { }
     public class AudioClip : Object { }
     public class GUIStyle { }
-    public record struct Color(float r, float g, float b, float a = 1f);
+    public record struct Color(float r, float g, float b);
     public class Material : Object { public Color color; }
     public class Renderer { public Material material = new Material(); }
 
@@ -25,7 +25,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : MonoBehaviour, new()
         {
-            var script = new T { name = name };
+            var script = new T();
             Engine.scripts.Add(script);
             Engine.Send(script, "Awake");
             return script;
