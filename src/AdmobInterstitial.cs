@@ -1,6 +1,4 @@
 using UnityEngine;
-
-using UnityEngine;
 using System;
 //this file utilise the playgoole plugin 
 [System.Serializable]
