@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-//this file utilise the playgoole plugin 
+//this file utilise the googleplay plugin 
 [System.Serializable]
 public class AdmobInterstitial : MonoBehaviour {
 	static AdmobInterstitial s_Controller;
